@@ -161,7 +161,7 @@ public static class Play {
 			NO_Find_Item room = new NO_Find_Item { Sound_NO_find = Sound("Sound_NO_find", 1f) };
 			Click(S("Room", 0f, -8f, room), room.NO_Find);
 			for(int i = 1; i <= 5; i++){
-				Find_Item item = new Find_Item { Sound_findedItem = Sound("Sound_findedItem", 1f) };
+				Find_Item item = new Find_Item { eventAlphaThreshold = 0.5f, Sound_findedItem = Sound("Sound_findedItem", 1f) };
 				GameObject found = Click(S("Item_" + i, 2f * i - 6f, -2f, new Image(), item), item.Find);
 				S("Icon_" + i, 2f * i - 6f, -6f, new Check_For_Find { Item = found, Sound_Show_Icon = Sound("Sound_Show_Icon", 1f) });
 			}
