@@ -160,6 +160,7 @@ public class JobTests {
 		Run("tap Pause");
 		Assert.False(Audio("Dungeon(Clone)").isPlaying);
 		Run("tap Pause", "wait 0.1");
+		Assert.Equal(1f, Time.timeScale);
 		Assert.True(Audio("Dungeon(Clone)").isPlaying);
 		Assert.Null(Find("Play_after_pause(Clone)"));
 	}
