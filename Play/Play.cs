@@ -103,7 +103,7 @@ public static class Play {
 	}
 
 	// A sound effect or FX prefab, removed once its clip has played.
-	static GameObject Sound (string name, float length) {
+	static GameObject Effect (string name, float length) {
 		return O(name, 0f, 0f, new AudioSource(), new Sound_Volume(), new Destroy_after_time { time = length });
 	}
 
@@ -134,7 +134,7 @@ public static class Play {
 			GameObject song = S("Menu music", 0f, 0f, new AudioSource(), new Music_Volume());
 			S("Level_1", 0f, 0f, new Collider2D(), new Menu_Select_Level());
 			S("Music", -6f, -4f, new Collider2D(), new Music { isMenu = true, Stop_music = Stop_music() });
-			S("Sound", -4f, -4f, new Collider2D(), new global::Sound { Stop_sound = O("Stop_sound", 0f, 0f, new Destroy_Stop_sound()) });
+			S("Sound", -4f, -4f, new Collider2D(), new Sound { Stop_sound = O("Stop_sound", 0f, 0f, new Destroy_Stop_sound()) });
 			S("Info", -6f, 4f, new Collider2D(), new Info { camera = camera, Info_after_Info = O("Info_after_Info", 0f, 0f, new Collider2D { size = new Vector2(4f, 4f) }, new Destroy_Info_after_info()) });
 			S("More Games", 6f, -4f, new Collider2D(), new More_Games());
 			S("Pause", 6f, 4f, new Collider2D(), new Pause { isMenu = true, camera = camera, Music = new GameObject[] { song }, Play_after_pause = Play_after_pause() });
@@ -147,23 +147,23 @@ public static class Play {
 			Check_alpha button = new Check_alpha { eventAlphaThreshold = 0.5f };
 			Click(S("Button", 0f, -6f, new Image(), button), button.Check_Alpha);
 		}else{
-			GameObject player = S("Player", -4f, 0f, new Move_Player { FX_Player_fin = FX("FX_Player_fin"), Sound_Player_fin = Sound("Sound_Player_fin", 1f) });
+			GameObject player = S("Player", -4f, 0f, new Move_Player { FX_Player_fin = FX("FX_Player_fin"), Sound_Player_fin = Effect("Sound_Player_fin", 1f) });
 			S("FX", -4f, 0f, new FX_Player { player = player });
 			S("Score", 0f, 5f, new TextMesh(), new ScoreUpdate { player = player });
 			S("Music", -6f, -4f, new Collider2D(), new Music { Stop_music = Stop_music() });
 			GameObject camera = S("Main Camera", 0f, 0f, new CameraController { player = player, Sound_Dungeon = Song("Dungeon"), Sound_Desert = Song("Desert"), Sound_Hell = Song("Hell"),
-				NewBestScore = O("NewBestScore", 0f, 0f, new TextMesh(), new NewBestScore()), Sound_NBS = Sound("Sound_NBS", 2f), timeReturn_toMenu = 3f });
+				NewBestScore = O("NewBestScore", 0f, 0f, new TextMesh(), new NewBestScore()), Sound_NBS = Effect("Sound_NBS", 2f), timeReturn_toMenu = 3f });
 			S("Background_1", 0f, 0f, new Move_Background { speed_BackGround = -5f });
 			S("Background_2", 15f, 0f, new Move_Background { speed_BackGround = -5f });
-			S("Red", 5f, 0f, new Rigidbody2D(), new Destroy_Primitive { FX_Fin = FX("FX_Fin"), Sound_Box_fin = Sound("Sound_Box_fin", 1f) }).tag = "Red";
-			S("Check_Levels", 0f, 0f, new Check_Levels { Count_Item = 5, Sound_Fin_Level = Sound("Fin_Level", 2f) });
-			S("Taps", 6f, 5f, new TextMesh(), new Left_to_reload { Count_Click = 8, Sound_NO_findedItem = Sound("NO_findedItem", 2f) });
-			NO_Find_Item room = new NO_Find_Item { Sound_NO_find = Sound("Sound_NO_find", 1f) };
+			S("Red", 5f, 0f, new Rigidbody2D(), new Destroy_Primitive { FX_Fin = FX("FX_Fin"), Sound_Box_fin = Effect("Sound_Box_fin", 1f) }).tag = "Red";
+			S("Check_Levels", 0f, 0f, new Check_Levels { Count_Item = 5, Sound_Fin_Level = Effect("Fin_Level", 2f) });
+			S("Taps", 6f, 5f, new TextMesh(), new Left_to_reload { Count_Click = 8, Sound_NO_findedItem = Effect("NO_findedItem", 2f) });
+			NO_Find_Item room = new NO_Find_Item { Sound_NO_find = Effect("Sound_NO_find", 1f) };
 			Click(S("Room", 0f, -8f, room), room.NO_Find);
 			for(int i = 1; i <= 5; i++){
-				Find_Item item = new Find_Item { eventAlphaThreshold = 0.5f, Sound_findedItem = Sound("Sound_findedItem", 1f) };
+				Find_Item item = new Find_Item { eventAlphaThreshold = 0.5f, Sound_findedItem = Effect("Sound_findedItem", 1f) };
 				GameObject found = Click(S("Item_" + i, 2f * i - 6f, -2f, new Image(), item), item.Find);
-				S("Icon_" + i, 2f * i - 6f, -6f, new Check_For_Find { Item = found, Sound_Show_Icon = Sound("Sound_Show_Icon", 1f) });
+				S("Icon_" + i, 2f * i - 6f, -6f, new Check_For_Find { Item = found, Sound_Show_Icon = Effect("Sound_Show_Icon", 1f) });
 			}
 			S("Pause", 6f, 4f, new Collider2D(), new Pause { camera = camera, Play_after_pause = Play_after_pause() });
 			S("Exit", 0f, 0f, new Exit_to_menu { Load_Level = 1 });
