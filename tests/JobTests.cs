@@ -10,6 +10,7 @@ using Xunit;
 // Each test plays the start program's scenes with its commands, as a player would, and reads what the player sees.
 public class JobTests {
 	StringWriter output = new StringWriter();
+	static readonly string[] FindAllItems = { "tap Item_1", "tap Item_2", "tap Item_3", "tap Item_4", "tap Item_5" };
 
 	// A first launch at scene LEVEL, with its fade-in over unless FADING.
 	void Start (int level, bool fading = false) {
@@ -238,7 +239,7 @@ public class JobTests {
 	[Fact]
 	public void A_finished_level_saves_the_next_and_loads_it_after_its_sound () {
 		Start(2);
-		Run("tap Item_1", "tap Item_2", "tap Item_3", "tap Item_4", "tap Item_5");
+		Run(FindAllItems);
 		Assert.Equal(2, PlayerPrefs.GetInt("CurLevel"));
 		Assert.False(Music.music);
 		Run("wait 1.5");
@@ -253,7 +254,8 @@ public class JobTests {
 		Start(1);
 		PlayerPrefs.SetInt("CurLevel", 10);
 		Load(11);
-		Run("tap Item_1", "tap Item_2", "tap Item_3", "tap Item_4", "tap Item_5", "wait 2.7");
+		Run(FindAllItems);
+		Run("wait 2.7");
 		Assert.Equal(1, PlayerPrefs.GetInt("CurLevel"));
 		Assert.Equal(1, Application.loadedLevel);
 	}
@@ -273,7 +275,9 @@ public class JobTests {
 	[Fact]
 	public void Five_items_found_misses_cost_nothing_and_no_taps_do_not_fail () {
 		Start(2);
-		Run("set Check_Levels Count_Item 6", "tap Item_1", "tap Item_2", "tap Item_3", "tap Item_4", "tap Item_5", "tap Room");
+		Run("set Check_Levels Count_Item 6");
+		Run(FindAllItems);
+		Run("tap Room");
 		Assert.Equal("3", Text("Taps"));
 		Left_to_reload.Cur_Count_Click = 0;
 		Run("wait 0.1");

@@ -73,11 +73,15 @@ namespace UnityEngine {
 		}
 
 		// Puts an object and its children in the scene.
-		public static void Add(GameObject go) { scene.AddRange(Tree(go, new List<GameObject>())); }
+		public static List<GameObject> Add(GameObject go) {
+			List<GameObject> tree = Tree(go, new List<GameObject>());
+			scene.AddRange(tree);
+			return tree;
+		}
 
-		internal static void Awake(GameObject go) {
-			foreach (GameObject g in Tree(go, new List<GameObject>()))
-				foreach (Component c in g.components.ToArray()) Call(c, "Awake");
+		internal static void Awake(IEnumerable<GameObject> objects) {
+			foreach (GameObject go in objects)
+				foreach (Component c in go.components.ToArray()) Call(c, "Awake");
 		}
 
 		public static void Call(Component c, string method, params object[] args) {
@@ -94,8 +98,7 @@ namespace UnityEngine {
 			Console.WriteLine("scene " + level);
 			Application.loadedLevel = level;
 			build(level);
-			foreach (GameObject go in scene.ToArray())
-				foreach (Component c in go.components.ToArray()) Call(c, "Awake");
+			Awake(scene.ToArray());
 		}
 
 		public static void Tap(Vector3 position) { Input.mousePosition = position; Input.mouse = true; }

@@ -21,8 +21,7 @@ namespace UnityEngine {
 			GameObject go = ((GameObject)original).Clone(original.name + "(Clone)", position);
 			go.transform.rotation = rotation;
 			System.Console.WriteLine("made " + go.name);
-			Engine.Add(go);
-			Engine.Awake(go);
+			Engine.Awake(Engine.Add(go));
 			return go;
 		}
 
