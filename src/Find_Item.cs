@@ -42,8 +42,7 @@ public class Find_Item : MonoBehaviour {
 		_color.a -= 1f * Time.deltaTime;
 		_image.color = _color;
 
-		float size = 1f;
-		transform.localScale += new Vector3 (size, size,size) * Time.deltaTime;
+		transform.localScale += new Vector3 (1f, 1f, 1f) * Time.deltaTime;
 
 		if(_image.color.a <= 0f){
 			Destroy(gameObject);
